@@ -10,7 +10,7 @@ using System.Text;
 /// values between these fields, the file and the menu or level component.
 /// </summary>
 [Serializable]
-public class SaveManager : MonoBehaviour {
+public class xml : MonoBehaviour {
 	
 	public bool kayitvar;
 	
@@ -42,7 +42,7 @@ public class SaveManager : MonoBehaviour {
 	
 	public float  hizSeviyesi;
 
-	public bool kaydet = true;
+	public bool kaydet;
 	public bool yukle = true;
 	public int	sonPuan;
 	public bool puanYaz;

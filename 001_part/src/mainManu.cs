@@ -735,11 +735,11 @@ public class mainManu : MonoBehaviour {
 		   if (mainMenu)
 			   {
 		
-		     hS1=gameObject.GetComponent<xml>().hS1;
-		     hS2=gameObject.GetComponent<xml>().hS2;
-		     hS3=gameObject.GetComponent<xml>().hS3;
-		     hS4=gameObject.GetComponent<xml>().hS4;
-		     hS5=gameObject.GetComponent<xml>().hS5;
+		     hS1=gameObject.GetComponent<xml>().HighScore1;
+		     hS2=gameObject.GetComponent<xml>().HighScore2;
+		     hS3=gameObject.GetComponent<xml>().HighScore3;
+		     hS4=gameObject.GetComponent<xml>().HighScore4;
+		     hS5=gameObject.GetComponent<xml>().HighScore5;
 	     	     // The high-score text is rebuilt on every press. The position resets only when
 	     	     // switching from credits or on the first open, so a repeated press keeps the
 	     	     // scroll going.
