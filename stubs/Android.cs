@@ -8,6 +8,10 @@ namespace UnityEngine
 	{
 		protected string className;
 
+		protected AndroidJavaObject()
+		{
+		}
+
 		public AndroidJavaObject(string className, params object[] args)
 		{
 			this.className = className;
@@ -32,8 +36,9 @@ namespace UnityEngine
 
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string className) : base(className)
+		public AndroidJavaClass(string className)
 		{
+			this.className = className;
 		}
 	}
 }
