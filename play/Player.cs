@@ -85,16 +85,19 @@ public static class Player
 			BoxCollider box = g.GetComponent<BoxCollider>();
 			isik light = g.GetComponent<isik>();
 			if (!g.active || (text == null && renderer == null && box == null && light == null)) continue;
-			s.Append("  " + g.name + " " + g.transform.position);
+			s.Append("  " + g.name + " " + Rounded(g.transform.position));
 			if (cam != null) s.Append(" click " + ScreenPoint(cam, g.transform.position + (box == null ? new Vector3() : box.center)));
 			if (text != null) s.Append(" \"" + text.text.Replace("\n", " / ") + "\"");
 			if (renderer != null)
 				foreach (Material m in renderer.materials) s.Append(" " + m.name);
 			if (light != null) s.Append(light.gecebilir ? " green" : " red");
+			Quaternion r = g.transform.rotation;
+			if (r.x != 0 || r.y != 0 || r.z != 0)
+				s.Append(" up " + Rounded(r * Vector3.up) + " forward " + Rounded(r * new Vector3(0, 0, 1)));
 			s.Append("\n");
 		}
 		if (cam != null)
-			s.Append("camera " + cam.transform.position + (cam.gameObject.audio.mute ? " muted" : " sound on") + "\n");
+			s.Append("camera " + Rounded(cam.transform.position) + (cam.gameObject.audio.mute ? " muted" : " sound on") + "\n");
 		s.Append("quality " + QualitySettings.GetQualityLevel() + "\n");
 		return s.ToString();
 	}
@@ -106,6 +109,11 @@ public static class Player
 		Vector3 local = new Quaternion(-r.x, -r.y, -r.z, r.w) * (position - cam.transform.position);
 		float unit = 2 * cam.orthographicSize / Screen.height;
 		return Math.Round(Screen.width / 2f + local.x / unit) + " " + Math.Round(Screen.height / 2f - local.y / unit);
+	}
+
+	static string Rounded(Vector3 v)
+	{
+		return "(" + (Math.Round(v.x, 2) + 0.0) + ", " + (Math.Round(v.y, 2) + 0.0) + ", " + (Math.Round(v.z, 2) + 0.0) + ")";
 	}
 
 	static GameObject Thing(string name, Vector3 position)
@@ -207,7 +215,83 @@ public static class Player
 		pager.toplamHaritaSayisi = 3;
 	}
 
+	/// <summary>
+	/// Levels 1 to 3 share one junction at (500, 0, 500) with a lane each way, 100 units long, seen
+	/// from above: on the screen x runs to the right and z up, four pixels to a unit.
+	/// </summary>
 	static void Level()
 	{
+		GameObject cam = MainCamera(new Vector3(500, 300, 500), Quaternion.Euler(90, 0, 0), 60);
+		cameraMove move = cam.AddComponent<cameraMove>();
+		move.xIlkSinir = 400;
+		move.sinirCizgisiX = 600;
+		move.yIlkSinir = 400;
+		move.sinirCizgisiY = 600;
+
+		// Lanes 0 to 3 run east, north, west and south; each has its spawn point, its light before
+		// the junction (lights 0 and 2 go green together, as do 1 and 3) and its exit.
+		Vector3[] spawns = { new Vector3(400, 0, 495), new Vector3(505, 0, 400), new Vector3(600, 0, 505), new Vector3(495, 0, 600) };
+		Vector3[] directions = { new Vector3(1, 0, 0), new Vector3(0, 0, 1), new Vector3(-1, 0, 0), new Vector3(0, 0, -1) };
+		GameObject[] lights = new GameObject[4];
+		for (int i = 0; i < 4; i++)
+		{
+			Thing("dogumnoktasi" + i, spawns[i]);
+			lights[i] = Thing("isik", spawns[i] + directions[i] * 85);
+			lights[i].AddComponent<isik>();
+			lights[i].AddComponent<BoxCollider>().size = i % 2 == 0 ? new Vector3(2, 4, 8) : new Vector3(8, 4, 2);
+			GameObject exit = Thing("bitisnoktasi" + i, spawns[i] + directions[i] * 200);
+			exit.tag = "bitisnoktasi";
+			exit.AddComponent<BoxCollider>().size = new Vector3(4, 4, 4);
+		}
+		GameObject ok = Thing("ok", new Vector3(500, -4, 500));
+		ok.transform.rotation = Quaternion.Euler(-90, 0, 0);
+		ok.AddComponent<Renderer>().materials = new Material[] { Mat("ok") };
+		GameObject kavsak = Thing("kavsak", new Vector3(500, -5, 500));
+		isiklar junction = kavsak.AddComponent<isiklar>();
+		junction.a = lights;
+		junction.ok = ok;
+		kavsak.AddComponent<BoxCollider>().size = new Vector3(50, 2, 50);
+
+		GameObject script = new GameObject("Script");
+		script.AddComponent<xml>();
+		aracolustur spawner = script.AddComponent<aracolustur>();
+		spawner.toplamDogumNoktasi = 4;
+		spawner.toplamAracSayisi = 2;
+		spawner.yukarisi = 400;
+		spawner.asagisi = 600;
+		spawner.solu = 400;
+		spawner.sagi = 600;
+		puanSistemi score = script.AddComponent<puanSistemi>();
+		score.guiSkin = Skin("oyunSkin");
+		score.healthTexMutlu = Tex("mutlu");
+		score.healthTexKizgin = Tex("kizgin");
+		script.AddComponent<mouseInput>().kavsakGO = kavsak;
+		pauseMenu pause = script.AddComponent<pauseMenu>();
+		pause.yukariBarArkaplan = Tex("bar");
+		pause.guiSkin = score.guiSkin;
+		pause.guiSkinUcsuz = Skin("ucsuzSkin");
+		pause.loadingTex = Tex("loading");
+		script.AddComponent<loadingScreen>().loadingTex = pause.loadingTex;
+
+		ozelGuc powers = new GameObject("aracVarmi").AddComponent<ozelGuc>();
+		powers.script = script;
+		powers.guiSkinUcsuz = pause.guiSkinUcsuz;
+
+		// The car templates wait off the lanes; each is its own patience indicator.
+		for (int i = 0; i < 2; i++)
+		{
+			GameObject car = Thing("arac" + i, new Vector3(420 + i * 10, 0, 420));
+			car.tag = "arac";
+			car.AddComponent<Renderer>().materials = new Material[] { Mat("arac") };
+			car.AddComponent<BoxCollider>().size = new Vector3(4, 4, 4);
+			aracAI ai = car.AddComponent<aracAI>();
+			ai.raycastUzunlugu = 10;
+			ai.materials = new Material[] { Mat("sabir80"), Mat("sabir60"), Mat("sabir40"), Mat("sabir20"), Mat("sabir0") };
+			ai.gostergeGO = car;
+		}
+
+		GameObject sign = Thing("tabela", new Vector3(450, 0, 450));
+		sign.AddComponent<Renderer>().materials = new Material[] { Mat("tabela") };
+		sign.AddComponent<lookAtCam>();
 	}
 }

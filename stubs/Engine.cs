@@ -258,6 +258,11 @@ namespace UnityEngine
 	{
 		static System.Random random = new System.Random();
 
+		public static int seed
+		{
+			set { random = new System.Random(value); }
+		}
+
 		public static int Range(int min, int max)
 		{
 			return random.Next(min, max);

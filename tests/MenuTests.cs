@@ -191,7 +191,7 @@ public class MenuTests
 	{
 		Player.Start(Dir(), "mainmenu");
 		string screen = Run("frames 1", "click " + Row[4], "frames 20", "show");
-		Assert.Contains("kayanYazi (450, 1.25", screen);
+		Assert.Contains("kayanYazi (450, 1.26, 500)", screen);
 		Assert.Contains("\"- MAPLE STUDIO - / Direct to Traffic", screen);
 	}
 

@@ -131,9 +131,8 @@ public class ozelGuc : MonoBehaviour
 			}
 			if(GUI.Button(new Rect(220,Screen.height - 70,80,50), mutluOlString) && mutluOlSayisi >0 && script.GetComponent<puanSistemi>().can >0)
 			{
-				// Mutlu Ol checks sayac, the slow-motion counter, not its own sayac2, so it cannot
-				// start while slow motion runs.
-				if(sayac <= 0)
+				// A new Be Happy can start only after the previous one has finished counting down.
+				if(sayac2 <= 0)
 				{
 					mutluOl = true;
 					mutluOlSayisi -=1;

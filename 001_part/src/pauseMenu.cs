@@ -269,7 +269,10 @@ public class pauseMenu : MonoBehaviour
 		// Zero-sized buttons are skipped so they are neither drawn nor clickable while the bar is
 		// closed.
 		if(sesButonBoyutu != 0 && GUI.Button(new Rect(Screen.width-112.5f - sesButonBoyutu/2,sayac+17.5f- sesButonBoyutu/2,sesButonBoyutu,sesButonBoyutu),"X"))
-		{}
+		{
+			// Toggles the saved sound setting, which Update applies to the camera's audio.
+			this.gameObject.GetComponent<xml>().ses = !ses;
+		}
 		
 		GUI.skin = guiSkin;
 		if(menuButonBoyutuX != 0 && menuButonBoyutuY != 0 && GUI.Button(new Rect(60 - menuButonBoyutuX/2,sayac+17.5f- menuButonBoyutuY/2,menuButonBoyutuX,menuButonBoyutuY),anamenuString))
