@@ -217,7 +217,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Transform transform;
-		public float distance;
 	}
 
 	public static class Physics
@@ -260,7 +259,6 @@ namespace UnityEngine
 				{
 					best = near;
 					hitInfo.transform = g.transform;
-					hitInfo.distance = near;
 				}
 			}
 			return hitInfo.transform != null;
