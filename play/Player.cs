@@ -86,7 +86,7 @@ public static class Player
 			isik light = g.GetComponent<isik>();
 			if (!g.active || (text == null && renderer == null && box == null && light == null)) continue;
 			s.Append("  " + g.name + " " + Rounded(g.transform.position));
-			if (cam != null) s.Append(" click " + ScreenPoint(cam, g.transform.position + (box == null ? new Vector3() : box.center)));
+			s.Append(" click " + ScreenPoint(cam, g.transform.position + (box == null ? new Vector3() : box.center)));
 			if (text != null) s.Append(" \"" + text.text.Replace("\n", " / ") + "\"");
 			if (renderer != null)
 				foreach (Material m in renderer.materials) s.Append(" " + m.name);
@@ -96,8 +96,7 @@ public static class Player
 				s.Append(" up " + Rounded(r * Vector3.up) + " forward " + Rounded(r * new Vector3(0, 0, 1)));
 			s.Append("\n");
 		}
-		if (cam != null)
-			s.Append("camera " + Rounded(cam.transform.position) + (cam.gameObject.audio.mute ? " muted" : " sound on") + "\n");
+		s.Append("camera " + Rounded(cam.transform.position) + (cam.gameObject.audio.mute ? " muted" : " sound on") + "\n");
 		s.Append("quality " + QualitySettings.GetQualityLevel() + "\n");
 		return s.ToString();
 	}
@@ -134,30 +133,16 @@ public static class Player
 	}
 
 	// Missing art: blank placeholders that carry only a name.
-	static Texture Tex(string name)
+	static T Named<T>(string name) where T : UnityEngine.Object, new()
 	{
-		Texture t = new Texture();
+		T t = new T();
 		t.name = name;
 		return t;
 	}
 
-	static Material Mat(string name)
-	{
-		Material m = new Material();
-		m.name = name;
-		return m;
-	}
-
-	static GUISkin Skin(string name)
-	{
-		GUISkin s = new GUISkin();
-		s.name = name;
-		return s;
-	}
-
 	static Texture[] Maps()
 	{
-		return new Texture[] { Tex("harita1"), Tex("harita2"), Tex("harita3") };
+		return new Texture[] { Named<Texture>("harita1"), Named<Texture>("harita2"), Named<Texture>("harita3") };
 	}
 
 	/// <summary>
@@ -177,9 +162,9 @@ public static class Player
 		GameObject kayanYazi = Thing("kayanYazi", new Vector3(450, 0, 500));
 		kayanYazi.AddComponent<TextMesh>();
 		GameObject menuisik = Thing("menuisik", new Vector3(432, 28.5f, 523.5f));
-		menuisik.AddComponent<Renderer>().materials = new Material[] { Mat("menuisik") };
+		menuisik.AddComponent<Renderer>().materials = new Material[] { Named<Material>("menuisik") };
 		GameObject menuisikic = Thing("menuisikic", new Vector3(432, 28.5f, 523.5f));
-		menuisikic.AddComponent<Renderer>().materials = new Material[] { Mat("isikic"), Mat("isikic") };
+		menuisikic.AddComponent<Renderer>().materials = new Material[] { Named<Material>("isikic"), Named<Material>("isikic") };
 		GameObject[] lights = new GameObject[4];
 		for (int i = 0; i < 4; i++)
 		{
@@ -191,14 +176,14 @@ public static class Player
 		script.AddComponent<xml>();
 		mainManu menu = script.AddComponent<mainManu>();
 		menu.haritaTex = Maps();
-		menu.karanlik = Tex("karanlik");
-		menu.loadingTex = Tex("loading");
-		menu.guiSkin = Skin("menuSkin");
+		menu.karanlik = Named<Texture>("karanlik");
+		menu.loadingTex = Named<Texture>("loading");
+		menu.guiSkin = Named<GUISkin>("menuSkin");
 		menu.kayanYazi = kayanYazi;
 		menu.menuisik = menuisik;
 		menu.menuisikic = menuisikic;
-		menu.matYesil = Mat("yesil");
-		menu.matKirmizi = Mat("kirmizi");
+		menu.matYesil = Named<Material>("yesil");
+		menu.matKirmizi = Named<Material>("kirmizi");
 		script.AddComponent<isiklarmainmenu>().isiklar = lights;
 		script.AddComponent<revmoba>();
 		script.AddComponent<StartAppPlugin>();
@@ -211,7 +196,7 @@ public static class Player
 		menuTest pager = new GameObject("menuTest").AddComponent<menuTest>();
 		pager.tursecAktif = true;
 		pager.haritaTex = Maps();
-		pager.karanlik = Tex("karanlik");
+		pager.karanlik = Named<Texture>("karanlik");
 		pager.toplamHaritaSayisi = 3;
 	}
 
@@ -245,7 +230,7 @@ public static class Player
 		}
 		GameObject ok = Thing("ok", new Vector3(500, -4, 500));
 		ok.transform.rotation = Quaternion.Euler(-90, 0, 0);
-		ok.AddComponent<Renderer>().materials = new Material[] { Mat("ok") };
+		ok.AddComponent<Renderer>().materials = new Material[] { Named<Material>("ok") };
 		GameObject kavsak = Thing("kavsak", new Vector3(500, -5, 500));
 		isiklar junction = kavsak.AddComponent<isiklar>();
 		junction.a = lights;
@@ -262,15 +247,15 @@ public static class Player
 		spawner.solu = 400;
 		spawner.sagi = 600;
 		puanSistemi score = script.AddComponent<puanSistemi>();
-		score.guiSkin = Skin("oyunSkin");
-		score.healthTexMutlu = Tex("mutlu");
-		score.healthTexKizgin = Tex("kizgin");
+		score.guiSkin = Named<GUISkin>("oyunSkin");
+		score.healthTexMutlu = Named<Texture>("mutlu");
+		score.healthTexKizgin = Named<Texture>("kizgin");
 		script.AddComponent<mouseInput>().kavsakGO = kavsak;
 		pauseMenu pause = script.AddComponent<pauseMenu>();
-		pause.yukariBarArkaplan = Tex("bar");
+		pause.yukariBarArkaplan = Named<Texture>("bar");
 		pause.guiSkin = score.guiSkin;
-		pause.guiSkinUcsuz = Skin("ucsuzSkin");
-		pause.loadingTex = Tex("loading");
+		pause.guiSkinUcsuz = Named<GUISkin>("ucsuzSkin");
+		pause.loadingTex = Named<Texture>("loading");
 		script.AddComponent<loadingScreen>().loadingTex = pause.loadingTex;
 
 		ozelGuc powers = new GameObject("aracVarmi").AddComponent<ozelGuc>();
@@ -282,16 +267,16 @@ public static class Player
 		{
 			GameObject car = Thing("arac" + i, new Vector3(420 + i * 10, 0, 420));
 			car.tag = "arac";
-			car.AddComponent<Renderer>().materials = new Material[] { Mat("arac") };
+			car.AddComponent<Renderer>().materials = new Material[] { Named<Material>("arac") };
 			car.AddComponent<BoxCollider>().size = new Vector3(4, 4, 4);
 			aracAI ai = car.AddComponent<aracAI>();
 			ai.raycastUzunlugu = 10;
-			ai.materials = new Material[] { Mat("sabir80"), Mat("sabir60"), Mat("sabir40"), Mat("sabir20"), Mat("sabir0") };
+			ai.materials = new Material[] { Named<Material>("sabir80"), Named<Material>("sabir60"), Named<Material>("sabir40"), Named<Material>("sabir20"), Named<Material>("sabir0") };
 			ai.gostergeGO = car;
 		}
 
 		GameObject sign = Thing("tabela", new Vector3(450, 0, 450));
-		sign.AddComponent<Renderer>().materials = new Material[] { Mat("tabela") };
+		sign.AddComponent<Renderer>().materials = new Material[] { Named<Material>("tabela") };
 		sign.AddComponent<lookAtCam>();
 	}
 }

@@ -295,7 +295,6 @@ namespace UnityEngine
 			Screen.width = width;
 			Screen.height = height;
 			Application.persistentDataPath = dataPath;
-			Application.loading = -1;
 			quit = false;
 			drawn.Clear();
 		}
@@ -311,9 +310,16 @@ namespace UnityEngine
 			scene = new List<GameObject>();
 			Application.loadedLevelName = levels[index].Key;
 			levels[index].Value();
-			foreach (GameObject g in scene.ToArray())
-				foreach (Component c in g.components.ToArray())
-					if (c is MonoBehaviour && g.active) Call(c, "Awake");
+			foreach (MonoBehaviour b in Behaviours()) Call(b, "Awake");
+		}
+
+		static List<MonoBehaviour> Behaviours()
+		{
+			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+			foreach (GameObject g in scene)
+				foreach (Component c in g.components)
+					if (c is MonoBehaviour && g.active) behaviours.Add((MonoBehaviour)c);
+			return behaviours;
 		}
 
 		/// <summary>Runs one frame with the input given; mouse is a point from the bottom-left.</summary>
@@ -322,10 +328,7 @@ namespace UnityEngine
 			Input.mousePosition = mouse;
 			Input.key = key;
 			Input.touches = touches;
-			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-			foreach (GameObject g in scene.ToArray())
-				foreach (Component c in g.components)
-					if (c is MonoBehaviour && g.active) behaviours.Add((MonoBehaviour)c);
+			List<MonoBehaviour> behaviours = Behaviours();
 			foreach (MonoBehaviour b in behaviours)
 				if (!b.started)
 				{
