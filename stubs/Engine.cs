@@ -141,6 +141,7 @@ namespace UnityEngine
 	{
 		internal List<Material> list = new List<Material>();
 		public Material[] materials { get { return list.ToArray(); } set { list = new List<Material>(value); } }
+		public Material[] sharedMaterials { get { return list.ToArray(); } }
 		public Material material { get { return list[0]; } set { list[0] = value; } }
 	}
 

@@ -93,9 +93,20 @@ public class MenuTests
 		screen = Run("touch 0 Began 100 240", "touch 0 Moved 600 240", "touch 0 Ended 600 240", "frames 30", "show");
 		Assert.Contains("Texture (0, 0, 800, 480) harita1", screen);
 
+		// A tap on the map over the menu's Exit text does not quit.
+		Run("click " + Row[5]);
+		Assert.False(Host.quit);
+
 		screen = Run("click " + PickerBack, "frames 1", "show");
 		Assert.DoesNotContain("harita", screen);
 		Assert.Contains("\"Start!\"", screen);
+
+		// A fourth map gets its own page.
+		GameObject.Find("Script").GetComponent<mainManu>().haritaTex = new[] { new Texture(), new Texture(), new Texture(), new Texture { name = "harita4" } };
+		Run("click " + Row[0]);
+		for (int i = 0; i < 3; i++)
+			screen = Run("touch 0 Began 600 240", "touch 0 Moved 100 240", "touch 0 Ended 100 240", "frames 30", "show");
+		Assert.Contains("Texture (0, 0, 800, 480) harita4", screen);
 	}
 
 	[Fact]
@@ -243,5 +254,11 @@ public class MenuTests
 		Assert.Contains("Texture (0, 0, 800, 480) harita2", screen);
 		screen = Run("touch 0 Began 600 240", "touch 0 Moved 500 240", "touch 0 Ended 500 240", "frames 20", "show");
 		Assert.Contains("Texture (0, 0, 800, 480) harita2", screen);
+
+		// With a fourth map the pager goes on to its page.
+		GameObject.Find("menuTest").GetComponent<menuTest>().haritaTex = new[] { new Texture(), new Texture(), new Texture(), new Texture { name = "harita4" } };
+		for (int i = 0; i < 2; i++)
+			screen = Run("touch 0 Began 600 240", "touch 0 Moved 100 240", "touch 0 Ended 100 240", "frames 110", "show");
+		Assert.Contains("Texture (0, 0, 800, 480) harita4", screen);
 	}
 }

@@ -405,9 +405,9 @@ public class mainManu : MonoBehaviour {
 		 }
 
 	 }
-	      // Renderer.materials returns a copy, so the array is assigned back for the colour change
-	      // to show. Slots 0 and 1 must exist on menuisikic.
-	      Material[] mats = menuisikic.renderer.materials;
+	      // Renderer.sharedMaterials returns a copy of the array without cloning the materials, so the
+	      // array is assigned back for the colour change to show. Slots 0 and 1 must exist on menuisikic.
+	      Material[] mats = menuisikic.renderer.sharedMaterials;
 
 		 if (ses)
 		 {
@@ -553,8 +553,9 @@ public class mainManu : MonoBehaviour {
 
 
 	      // A click is only registered on an object within 200 units of the camera whose tag is
-	      // buton0 to buton5. The flag set here is handled further down in the same Update.
-	      if (Physics.Raycast(iPhoneTouchPos, out Hit, 200)) {
+	      // buton0 to buton5, and not while the map picker covers them. The flag set here is handled
+	      // further down in the same Update.
+	      if (!tursec && Physics.Raycast(iPhoneTouchPos, out Hit, 200)) {
 
 
 			   if(Hit.transform.gameObject.tag == "buton0") {
@@ -635,8 +636,8 @@ public class mainManu : MonoBehaviour {
 		   if (buton0)  
 		   {
 
-		   // mainMenu stays true while tursec is on, so the 3D main-menu texts and their buttons
-		   // remain active under the map picker.
+		   // mainMenu stays true while tursec is on, so the main-menu texts keep their layout under
+		   // the map picker; the raycast above ignores them until the picker closes.
 		   if (mainMenu) {  tursec=true;     buton0=false;}	else
 		   if (settings)
 		   {
@@ -949,15 +950,14 @@ public class mainManu : MonoBehaviour {
 
 		 if (tursec)
 		 {
-			     // The dark texture sits one screen left of map 1 and one right of map 3, so
-			     // over-dragging past either end shows darkness, not empty space.
+			     // The dark texture sits one screen left of the first map and one right of the
+			     // last, so over-dragging past either end shows darkness, not empty space.
 			     GUI.DrawTexture (new Rect (deltaPos.x+-1*Screen.width, 0,Screen.width,Screen.height),karanlik);
 			      
-			      GUI.DrawTexture (new Rect (deltaPos.x+0*Screen.width, 0,Screen.width,Screen.height),haritaTex[0]);
-			      GUI.DrawTexture (new Rect (deltaPos.x+1*Screen.width, 0,Screen.width,Screen.height),haritaTex[1]);
-			      GUI.DrawTexture (new Rect (deltaPos.x+2*Screen.width, 0,Screen.width,Screen.height),haritaTex[2]);
+			      for (int i=0;i<haritaTex.Length;i++)
+				      GUI.DrawTexture (new Rect (deltaPos.x+i*Screen.width, 0,Screen.width,Screen.height),haritaTex[i]);
 			      
-			      GUI.DrawTexture (new Rect (deltaPos.x+3*Screen.width, 0,Screen.width,Screen.height),karanlik);
+			      GUI.DrawTexture (new Rect (deltaPos.x+haritaTex.Length*Screen.width, 0,Screen.width,Screen.height),karanlik);
 			      
 			      // The speed button appears only for maps 2 and 3. The cycle 1, 1.5, 2, 2.5
 			      // compares floats exactly, which holds because these values are exactly

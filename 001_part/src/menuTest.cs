@@ -169,13 +169,12 @@ public class menuTest : MonoBehaviour
 	{
 		if(tursecAktif)
 		{
-			// Pages are laid side by side one screen width apart; the dark texture pads each end,
-			// and exactly three map textures are drawn, so haritaTex needs at least three entries.
+			// Pages are laid side by side one screen width apart, one per map texture; the dark
+			// texture pads each end.
 			GUI.DrawTexture(new Rect(deltaPos.x -1*Screen.width,0,Screen.width,Screen.height), karanlik);
-			GUI.DrawTexture(new Rect(deltaPos.x+0*Screen.width,0,Screen.width,Screen.height), haritaTex[0]);
-			GUI.DrawTexture(new Rect(deltaPos.x+1*Screen.width,0,Screen.width,Screen.height), haritaTex[1]);
-			GUI.DrawTexture(new Rect(deltaPos.x+2*Screen.width,0,Screen.width,Screen.height), haritaTex[2]);
-			GUI.DrawTexture(new Rect(deltaPos.x+3*Screen.width,0,Screen.width,Screen.height), karanlik);
+			for(int i = 0; i < haritaTex.Length; i++)
+				GUI.DrawTexture(new Rect(deltaPos.x+i*Screen.width,0,Screen.width,Screen.height), haritaTex[i]);
+			GUI.DrawTexture(new Rect(deltaPos.x+haritaTex.Length*Screen.width,0,Screen.width,Screen.height), karanlik);
 		}
 	}
 }
