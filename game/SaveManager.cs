@@ -10,7 +10,7 @@ using System.Text;
 /// values between these fields, the file and the menu or level component.
 /// </summary>
 [Serializable]
-public class xml : MonoBehaviour {
+public class SaveManager : MonoBehaviour {
 	
 	public bool kayitvar;
 	

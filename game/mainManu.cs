@@ -159,9 +159,9 @@ public class mainManu : MonoBehaviour {
 	     if (upgradeAgirCekimSeviyesi<5) upgradeAgirCekimString="Upgrade Slow Motion :"+upgradeAgirCekimFiyati+"\n Level :"+upgradeAgirCekimSeviyesi ; else upgradeAgirCekimString="Slow Motion is Done";
 	     if (upgradeMutluOlSeviyesi<5) upgradeMutluOlString="Upgrade Be Happy :"+upgradeMutluOlFiyati+"\n Level :"+upgradeMutluOlSeviyesi ; else upgradeMutluOlString="Be Happy is Done";
 
-	     // The xml component receives the language every frame, so a toggle from buton2 is picked
+	     // The SaveManager component receives the language every frame, so a toggle from buton2 is picked
 	     // up on the next frame.
-	     gameObject.GetComponent<xml>().dil=dil;
+	     gameObject.GetComponent<SaveManager>().dil=dil;
 
 
 
@@ -300,7 +300,7 @@ public class mainManu : MonoBehaviour {
 	     if (upgradeAgirCekimSeviyesi<5) upgradeAgirCekimString="Agir Cekim'i Gelistir :"+upgradeAgirCekimFiyati+"\n Seviye :"+upgradeAgirCekimSeviyesi ; else upgradeAgirCekimString="Agir Cekim Son Seviyede";
 	     if (upgradeMutluOlSeviyesi<5) upgradeMutluOlString="Mutlu Ol'u Gelistir :"+upgradeMutluOlFiyati+"\n Seviye :"+upgradeMutluOlSeviyesi ; else upgradeMutluOlString="Mutlu Ol Son Seviye";
 
-	     gameObject.GetComponent<xml>().dil=dil;
+	     gameObject.GetComponent<SaveManager>().dil=dil;
 
 
 
@@ -644,12 +644,12 @@ public class mainManu : MonoBehaviour {
 
 		   	  if (!ses)
 		   	  {
-				   gameObject.GetComponent<xml>().ses=true;
+				   gameObject.GetComponent<SaveManager>().ses=true;
 		   		   ses=true;
 		   		
 		  		} else if (ses==true)
 		   		 {
-				   gameObject.GetComponent<xml>().ses=false;
+				   gameObject.GetComponent<SaveManager>().ses=false;
 		   		   ses=false;
 		   		
 		   		}
@@ -658,7 +658,7 @@ public class mainManu : MonoBehaviour {
 		   }else if (store)
 		     {
 				   // Coins are compared before subtracting, so altin never goes below zero through
-				   // a purchase. The xml component gets the same increment and the new coin total,
+				   // a purchase. The SaveManager component gets the same increment and the new coin total,
 				   // so its saved state follows the in-memory values.
 				   if (altin>=agirCekimFiyati)
 				   {
@@ -666,8 +666,8 @@ public class mainManu : MonoBehaviour {
 		    
 					   agirCekimSayisi++;
 
-					   gameObject.GetComponent<xml>().agirCekimSayisi+=1;
-					   gameObject.GetComponent<xml>().altin=altin;
+					   gameObject.GetComponent<SaveManager>().agirCekimSayisi+=1;
+					   gameObject.GetComponent<SaveManager>().altin=altin;
 
 				   }
 		    buton0=false;
@@ -696,17 +696,17 @@ public class mainManu : MonoBehaviour {
 		   		{
 					   kaliteDuzeyi="Dusuk";			
 					   QualitySettings.SetQualityLevel(0,true);
-					   gameObject.GetComponent<xml>().kaliteDuzeyi=kaliteDuzeyi;
+					   gameObject.GetComponent<SaveManager>().kaliteDuzeyi=kaliteDuzeyi;
 				} else if(kaliteDuzeyi=="Dusuk")
 				{
 					   kaliteDuzeyi="Orta";			
 					   QualitySettings.SetQualityLevel(1,true);
-					   gameObject.GetComponent<xml>().kaliteDuzeyi=kaliteDuzeyi;
+					   gameObject.GetComponent<SaveManager>().kaliteDuzeyi=kaliteDuzeyi;
 				} else if(kaliteDuzeyi=="Orta")
 				{
 					   kaliteDuzeyi="Yuksek";			
 					   QualitySettings.SetQualityLevel(2,true);
-					   gameObject.GetComponent<xml>().kaliteDuzeyi=kaliteDuzeyi;
+					   gameObject.GetComponent<SaveManager>().kaliteDuzeyi=kaliteDuzeyi;
 				}
 
 		   
@@ -721,8 +721,8 @@ public class mainManu : MonoBehaviour {
 		   	       	 mutluOlSayisi++;
 
 
-			   	 gameObject.GetComponent<xml>().mutluOlSayisi+=1;
-			   	 gameObject.GetComponent<xml>().altin=altin;
+			   	 gameObject.GetComponent<SaveManager>().mutluOlSayisi+=1;
+			   	 gameObject.GetComponent<SaveManager>().altin=altin;
 
 		    	   }
 		  buton1=false;
@@ -736,11 +736,11 @@ public class mainManu : MonoBehaviour {
 		   if (mainMenu)
 			   {
 		
-		     hS1=gameObject.GetComponent<xml>().HighScore1;
-		     hS2=gameObject.GetComponent<xml>().HighScore2;
-		     hS3=gameObject.GetComponent<xml>().HighScore3;
-		     hS4=gameObject.GetComponent<xml>().HighScore4;
-		     hS5=gameObject.GetComponent<xml>().HighScore5;
+		     hS1=gameObject.GetComponent<SaveManager>().HighScore1;
+		     hS2=gameObject.GetComponent<SaveManager>().HighScore2;
+		     hS3=gameObject.GetComponent<SaveManager>().HighScore3;
+		     hS4=gameObject.GetComponent<SaveManager>().HighScore4;
+		     hS5=gameObject.GetComponent<SaveManager>().HighScore5;
 	     	     // The high-score text is rebuilt on every press. The position resets only when
 	     	     // switching from credits or on the first open, so a repeated press keeps the
 	     	     // scroll going.
@@ -782,8 +782,8 @@ public class mainManu : MonoBehaviour {
 		   	       	 extraCanSayisi++;
 
 
-			  	gameObject.GetComponent<xml>().extraCanSayisi+=1;
-			   	gameObject.GetComponent<xml>().altin=altin;
+			  	gameObject.GetComponent<SaveManager>().extraCanSayisi+=1;
+			   	gameObject.GetComponent<SaveManager>().altin=altin;
 		    	   }
 		  buton2=false;
 		   }
@@ -803,19 +803,19 @@ public class mainManu : MonoBehaviour {
 		 	 if (yakinlikSeviyesi=="Yakin")
 		                 {
 		 		yakinlikSeviyesi="Orta";
-					 gameObject.GetComponent<xml>().yakinlikSeviyesi = "Orta";
+					 gameObject.GetComponent<SaveManager>().yakinlikSeviyesi = "Orta";
 					
 
 		         } else  if(yakinlikSeviyesi=="Orta")
 		         {
 		 		yakinlikSeviyesi="Uzak";
-					 gameObject.GetComponent<xml>().yakinlikSeviyesi = "Uzak";
+					 gameObject.GetComponent<SaveManager>().yakinlikSeviyesi = "Uzak";
 					
 
 		         }else  if(yakinlikSeviyesi=="Uzak")
 		         {
 		 		yakinlikSeviyesi="Yakin";
-					 gameObject.GetComponent<xml>().yakinlikSeviyesi = "Yakin";
+					 gameObject.GetComponent<SaveManager>().yakinlikSeviyesi = "Yakin";
 					
 		         }
 		
@@ -834,8 +834,8 @@ public class mainManu : MonoBehaviour {
 		   	      		  upgradeAgirCekimSeviyesi++;
 
 
-			   	 	gameObject.GetComponent<xml>().upgradeAgirCekimSeviyesi+=1;
-			   	 	gameObject.GetComponent<xml>().altin=altin;
+			   	 	gameObject.GetComponent<SaveManager>().upgradeAgirCekimSeviyesi+=1;
+			   	 	gameObject.GetComponent<SaveManager>().altin=altin;
 
 
 			                }
@@ -881,8 +881,8 @@ public class mainManu : MonoBehaviour {
 
 
 
-			   	 	gameObject.GetComponent<xml>().upgradeMutluOlSeviyesi+=1;
-			   	 	gameObject.GetComponent<xml>().altin=altin;
+			   	 	gameObject.GetComponent<SaveManager>().upgradeMutluOlSeviyesi+=1;
+			   	 	gameObject.GetComponent<SaveManager>().altin=altin;
 	
 
 
@@ -902,9 +902,9 @@ public class mainManu : MonoBehaviour {
 
 		   if (mainMenu)
 		   {
-		    // Setting kaydet asks the xml component to save before quitting. Leaving settings or
+		    // Setting kaydet asks the SaveManager component to save before quitting. Leaving settings or
 		    // the store also sets it, so changes made there are saved.
-		    gameObject.GetComponent<xml>().kaydet=true;
+		    gameObject.GetComponent<SaveManager>().kaydet=true;
 		    Application.Quit();
 		    buton5=false;
 
@@ -912,7 +912,7 @@ public class mainManu : MonoBehaviour {
 		   {
 		  	
 		 	
-		    gameObject.GetComponent<xml>().kaydet=true;
+		    gameObject.GetComponent<SaveManager>().kaydet=true;
 		    settings=false;
  		    store=false;
 		    mainMenu=true;
@@ -974,10 +974,10 @@ public class mainManu : MonoBehaviour {
 			      GUI.skin.box.fontSize=25;
 			      if (GUI.Button(new Rect(60*ekranBoyutXCarpani,380*ekranBoyutYCarpani,240*ekranBoyutXCarpani,65*ekranBoyutYCarpani),baslaString))		                              {
 				      
-				       gameObject.GetComponent<xml>().hizSeviyesi=hizSeviyesi;
-				       // The chosen speed is written to the xml component and flagged for saving
+				       gameObject.GetComponent<SaveManager>().hizSeviyesi=hizSeviyesi;
+				       // The chosen speed is written to the SaveManager component and flagged for saving
 				       // before the level load.
-				       gameObject.GetComponent<xml>().kaydet=true;
+				       gameObject.GetComponent<SaveManager>().kaydet=true;
 
 				       // The scene is loaded by build index equal to the map number, so scenes 1
 				       // to 3 must be the maps in that order.

@@ -26,16 +26,16 @@ public class ozelGuc : MonoBehaviour
 	public void Start (){	}
 	public void Update ()
 	{
-		// Counts, levels and language are copied from the xml component every frame, so the xml
+		// Counts, levels and language are copied from SaveManager every frame, so the SaveManager
 		// values are the ones that persist.
-		agirCekimSayisi = script.GetComponent<xml>().agirCekimSayisi;
-		extraCanSayisi = script.GetComponent<xml>().extraCanSayisi;
-		mutluOlSayisi = script.GetComponent<xml>().mutluOlSayisi;
+		agirCekimSayisi = script.GetComponent<SaveManager>().agirCekimSayisi;
+		extraCanSayisi = script.GetComponent<SaveManager>().extraCanSayisi;
+		mutluOlSayisi = script.GetComponent<SaveManager>().mutluOlSayisi;
 		
 		
-		agirCekimSeviyesi = script.GetComponent<xml>().upgradeAgirCekimSeviyesi;
-		mutluOlSeviyesi = script.GetComponent<xml>().upgradeMutluOlSeviyesi;
-		dil = script.GetComponent<xml>().dil;
+		agirCekimSeviyesi = script.GetComponent<SaveManager>().upgradeAgirCekimSeviyesi;
+		mutluOlSeviyesi = script.GetComponent<SaveManager>().upgradeMutluOlSeviyesi;
+		dil = script.GetComponent<SaveManager>().dil;
 		if(dil == "English")
 		{
 			agirCekimString = "Slow Motion";
@@ -111,11 +111,11 @@ public class ozelGuc : MonoBehaviour
 				{
 					agirCekim = 5;
 					agirCekimSayisi -=1;
-					// Decrementing the xml copy and setting kaydet is what makes the purchase
+					// Decrementing the SaveManager copy and setting kaydet is what makes the purchase
 					// count drop stick; the local count is overwritten next frame.
-					script.GetComponent<xml>().agirCekimSayisi -= 1;
+					script.GetComponent<SaveManager>().agirCekimSayisi -= 1;
 					sayac = agirCekimSuresi;
-					script.GetComponent<xml>().kaydet = true;
+					script.GetComponent<SaveManager>().kaydet = true;
 				}	
 			}
 			if(GUI.Button(new Rect(120,Screen.height - 70,80,50),extraCanString) && extraCanSayisi >0 && script.GetComponent<puanSistemi>().can >0)
@@ -125,8 +125,8 @@ public class ozelGuc : MonoBehaviour
 				{
 					extraCanSayisi -=1;
 					script.GetComponent<puanSistemi>().can += 1;
-					script.GetComponent<xml>().extraCanSayisi -= 1;
-					script.GetComponent<xml>().kaydet = true;
+					script.GetComponent<SaveManager>().extraCanSayisi -= 1;
+					script.GetComponent<SaveManager>().kaydet = true;
 				}
 			}
 			if(GUI.Button(new Rect(220,Screen.height - 70,80,50), mutluOlString) && mutluOlSayisi >0 && script.GetComponent<puanSistemi>().can >0)
@@ -136,8 +136,8 @@ public class ozelGuc : MonoBehaviour
 				{
 					mutluOl = true;
 					mutluOlSayisi -=1;
-					script.GetComponent<xml>().mutluOlSayisi -= 1;
-					script.GetComponent<xml>().kaydet = true;
+					script.GetComponent<SaveManager>().mutluOlSayisi -= 1;
+					script.GetComponent<SaveManager>().kaydet = true;
 					sayac2 = mutluOlSuresi;
 				}
 			}

@@ -48,15 +48,15 @@ public class pauseMenu : MonoBehaviour
 		if(Application.isLoadingLevel)
 			loading = true;
 		else loading = false;
-		dil = this.gameObject.GetComponent<xml>().dil;
-		ses = this.gameObject.GetComponent<xml>().ses;
-		kaliteDuzeyi = this.gameObject.GetComponent<xml>().kaliteDuzeyi;
-		yakinlikSeviyesi = this.gameObject.GetComponent<xml>().yakinlikSeviyesi;
+		dil = this.gameObject.GetComponent<SaveManager>().dil;
+		ses = this.gameObject.GetComponent<SaveManager>().ses;
+		kaliteDuzeyi = this.gameObject.GetComponent<SaveManager>().kaliteDuzeyi;
+		yakinlikSeviyesi = this.gameObject.GetComponent<SaveManager>().yakinlikSeviyesi;
 		
 		
 		
-		// Sound, zoom and quality are re-applied from the xml values every frame, so a button
-		// press takes effect by writing to xml.
+		// Sound, zoom and quality are re-applied from the SaveManager values every frame, so a button
+		// press takes effect by writing to SaveManager.
 		if(ses == true)
 			camGO.audio.mute = false;
 		else if(ses == false)
@@ -271,47 +271,47 @@ public class pauseMenu : MonoBehaviour
 		if(sesButonBoyutu != 0 && GUI.Button(new Rect(Screen.width-112.5f - sesButonBoyutu/2,sayac+17.5f- sesButonBoyutu/2,sesButonBoyutu,sesButonBoyutu),"X"))
 		{
 			// Toggles the saved sound setting, which Update applies to the camera's audio.
-			this.gameObject.GetComponent<xml>().ses = !ses;
+			this.gameObject.GetComponent<SaveManager>().ses = !ses;
 		}
 		
 		GUI.skin = guiSkin;
 		if(menuButonBoyutuX != 0 && menuButonBoyutuY != 0 && GUI.Button(new Rect(60 - menuButonBoyutuX/2,sayac+17.5f- menuButonBoyutuY/2,menuButonBoyutuX,menuButonBoyutuY),anamenuString))
 		{
 			// Leaving to the main menu adds this round's coins to the total, records the score and
-			// asks xml to save before scene 0 loads.
-			this.gameObject.GetComponent<xml>().altin = this.gameObject.GetComponent<xml>().altin + this.gameObject.GetComponent<puanSistemi>().kazanilanAltin;
-			this.gameObject.GetComponent<xml>().sonPuan = this.gameObject.GetComponent<puanSistemi>().toplamPuan;
-			this.gameObject.GetComponent<xml>().puanYaz = true;
-			this.gameObject.GetComponent<xml>().kaydet = true;
+			// asks SaveManager to save before scene 0 loads.
+			this.gameObject.GetComponent<SaveManager>().altin = this.gameObject.GetComponent<SaveManager>().altin + this.gameObject.GetComponent<puanSistemi>().kazanilanAltin;
+			this.gameObject.GetComponent<SaveManager>().sonPuan = this.gameObject.GetComponent<puanSistemi>().toplamPuan;
+			this.gameObject.GetComponent<SaveManager>().puanYaz = true;
+			this.gameObject.GetComponent<SaveManager>().kaydet = true;
 			Application.LoadLevel(0);
 		}
 		if(kaliteButonBoyutuX != 0 && kaliteButonBoyutuY != 0 && GUI.Button(new Rect(170 - kaliteButonBoyutuX/2,sayac+17.5f- kaliteButonBoyutuY/2,kaliteButonBoyutuX,kaliteButonBoyutuY),kaliteString+kaliteDuzeyiString))
 		{
-			// Quality cycles Yuksek, Dusuk, Orta and back; writing to xml keeps the choice when
+			// Quality cycles Yuksek, Dusuk, Orta and back; writing to SaveManager keeps the choice when
 			// Update re-applies it.
 			if(kaliteDuzeyi == "Yuksek")
 			{
 				kaliteDuzeyi = "Dusuk";
 				QualitySettings.SetQualityLevel(0,true); 
-				this.gameObject.GetComponent<xml>().kaliteDuzeyi = kaliteDuzeyi;
+				this.gameObject.GetComponent<SaveManager>().kaliteDuzeyi = kaliteDuzeyi;
 			}
 			else if(kaliteDuzeyi == "Dusuk")
 			{
 				kaliteDuzeyi = "Orta";
 				QualitySettings.SetQualityLevel(1,true); 
-				this.gameObject.GetComponent<xml>().kaliteDuzeyi = kaliteDuzeyi;
+				this.gameObject.GetComponent<SaveManager>().kaliteDuzeyi = kaliteDuzeyi;
 			}
 			else if(kaliteDuzeyi == "Orta")
 			{
 				kaliteDuzeyi = "Yuksek";
 				QualitySettings.SetQualityLevel(2,true); 
-				this.gameObject.GetComponent<xml>().kaliteDuzeyi = kaliteDuzeyi;
+				this.gameObject.GetComponent<SaveManager>().kaliteDuzeyi = kaliteDuzeyi;
 			}
 		}
 		if(kaliteButonBoyutuX != 0 && kaliteButonBoyutuY != 0 && GUI.Button(new Rect(280 - kaliteButonBoyutuX/2,sayac+17.5f- kaliteButonBoyutuY/2,kaliteButonBoyutuX,kaliteButonBoyutuY),yakinlikString+yakinlikSeviyesiString))
 		{
 			// Zoom cycles Yakin, Orta, Uzak and back, and the camera height changes right away
-			// before Update re-applies it from xml.
+			// before Update re-applies it from SaveManager.
 			if(yakinlikSeviyesi == "Yakin")
 			{
 				int y;
@@ -321,7 +321,7 @@ public class pauseMenu : MonoBehaviour
 				kamera.y = y;
 				camGO.transform.position = kamera;
 				
-				this.gameObject.GetComponent<xml>().yakinlikSeviyesi = "Orta";
+				this.gameObject.GetComponent<SaveManager>().yakinlikSeviyesi = "Orta";
 				
 			}
 			else if(yakinlikSeviyesi == "Orta")
@@ -333,7 +333,7 @@ public class pauseMenu : MonoBehaviour
 				kamera1.y = y1;
 				camGO.transform.position = kamera1;
 				
-				this.gameObject.GetComponent<xml>().yakinlikSeviyesi = "Uzak";
+				this.gameObject.GetComponent<SaveManager>().yakinlikSeviyesi = "Uzak";
 				
 			}
 			else if(yakinlikSeviyesi == "Uzak")
@@ -345,7 +345,7 @@ public class pauseMenu : MonoBehaviour
 				kamera2.y = y2;
 				camGO.transform.position = kamera2;
 				
-				this.gameObject.GetComponent<xml>().yakinlikSeviyesi = "Yakin";
+				this.gameObject.GetComponent<SaveManager>().yakinlikSeviyesi = "Yakin";
 				
 			}
 			

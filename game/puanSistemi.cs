@@ -24,7 +24,7 @@ public class puanSistemi : MonoBehaviour
 	
 	public void Update () 
 	{
-		dil = this.gameObject.GetComponent<xml>().dil; 
+		dil = this.gameObject.GetComponent<SaveManager>().dil; 
 		if(dil == "English")
 		{
 			puanString = "Score : ";
@@ -77,10 +77,10 @@ public class puanSistemi : MonoBehaviour
 				{
 					// Exiting adds the earned coins, stores the score and flags a save before
 					// returning to scene 0.
-					this.gameObject.GetComponent<xml>().altin = this.gameObject.GetComponent<xml>().altin + kazanilanAltin;
-					this.gameObject.GetComponent<xml>().sonPuan = toplamPuan;
-					this.gameObject.GetComponent<xml>().puanYaz = true;
-					this.gameObject.GetComponent<xml>().kaydet = true;
+					this.gameObject.GetComponent<SaveManager>().altin = this.gameObject.GetComponent<SaveManager>().altin + kazanilanAltin;
+					this.gameObject.GetComponent<SaveManager>().sonPuan = toplamPuan;
+					this.gameObject.GetComponent<SaveManager>().puanYaz = true;
+					this.gameObject.GetComponent<SaveManager>().kaydet = true;
 					Application.LoadLevel(0);
 				}
 				GUI.Box(new Rect(Screen.width/2 - 125,Screen.height/2-75,250,150),oyunbittiString);

@@ -173,7 +173,7 @@ public static class Player
 		}
 
 		GameObject script = new GameObject("Script");
-		script.AddComponent<xml>();
+		script.AddComponent<SaveManager>();
 		mainManu menu = script.AddComponent<mainManu>();
 		menu.haritaTex = Maps();
 		menu.karanlik = Named<Texture>("karanlik");
@@ -238,7 +238,7 @@ public static class Player
 		kavsak.AddComponent<BoxCollider>().size = new Vector3(50, 2, 50);
 
 		GameObject script = new GameObject("Script");
-		script.AddComponent<xml>();
+		script.AddComponent<SaveManager>();
 		aracolustur spawner = script.AddComponent<aracolustur>();
 		spawner.toplamDogumNoktasi = 4;
 		spawner.toplamAracSayisi = 2;

@@ -175,7 +175,7 @@ public class LevelTests
 			"<agirCekimSayisi>2</agirCekimSayisi><extraCanSayisi>2</extraCanSayisi><mutluOlSayisi>2</mutluOlSayisi>");
 		// Extra life: refused at three lives, taken at fewer.
 		Run("frames 1", "click " + ExtraLife);
-		Assert.Equal(2, Part<xml>("Script").extraCanSayisi);
+		Assert.Equal(2, Part<SaveManager>("Script").extraCanSayisi);
 		Assert.Contains("Texture (130, 35, 50, 50) kizgin", Run("frames 1200", "show"));
 		Assert.Contains("Texture (130, 35, 50, 50) mutlu", Run("click " + ExtraLife, "frames 1", "show"));
 		Assert.Contains("<extraCanSayisi>1</extraCanSayisi>", Save(dir));
@@ -286,7 +286,7 @@ public class LevelTests
 		Run("frames 1", "click " + BeHappy, "frames 100");
 		// A second Be Happy while one runs uses no item.
 		Run("click " + BeHappy);
-		Assert.Equal(1, Part<xml>("Script").mutluOlSayisi);
+		Assert.Equal(1, Part<SaveManager>("Script").mutluOlSayisi);
 		Run("frames 148");
 		Assert.True(powers.mutluOl);
 		Run("frames 2");
