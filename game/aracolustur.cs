@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -48,15 +47,15 @@ public class aracolustur : MonoBehaviour
 		{
 			// Objects are found by name with the index appended, such as "dogumnoktasi0", so scene
 			// names must follow this pattern.
-			dogumNoktasiString = (string)RuntimeServices.op_Addition("dogumnoktasi", i);
+			dogumNoktasiString = "dogumnoktasi" + i;
 			dogumNoktasi[i] = GameObject.Find(dogumNoktasiString);
-			bitisNoktasiString = (string)RuntimeServices.op_Addition("bitisnoktasi", i);
+			bitisNoktasiString = "bitisnoktasi" + i;
 			bitisNoktasi[i] = GameObject.Find(bitisNoktasiString);
 		}
 		araclar = new GameObject[toplamAracSayisi];
 		for (int j = 0; j < toplamAracSayisi; j++)
 		{
-			aracString = (string)RuntimeServices.op_Addition("arac", j);
+			aracString = "arac" + j;
 			araclar[j] = GameObject.Find(aracString);
 		}
 	}
