@@ -37,29 +37,29 @@ public class aracAI : MonoBehaviour
 	{
 		// Both values are re-read from the shared ozelGuc object every frame, so a power-up takes
 		// effect on all cars at once.
-		agirCekim = ((ozelGuc)aracVarmi.GetComponent(typeof(ozelGuc))).agirCekim;
-		mutluOl = ((ozelGuc)aracVarmi.GetComponent(typeof(ozelGuc))).mutluOl;
+		agirCekim = aracVarmi.GetComponent<ozelGuc>().agirCekim;
+		mutluOl = aracVarmi.GetComponent<ozelGuc>().mutluOl;
 		Vector3 direction = transform.TransformDirection(Vector3.up);
-		RaycastHit info = default(RaycastHit);
-		Debug.DrawRay(transform.position, (Vector3)direction * raycastUzunlugu, Color.red);
-		if (Physics.Raycast(transform.position, direction, out info, (float)raycastUzunlugu))
+		RaycastHit info;
+		Debug.DrawRay(transform.position, direction * raycastUzunlugu, Color.red);
+		if (Physics.Raycast(transform.position, direction, out info, raycastUzunlugu))
 		{
-			Debug.Log(((UnityEngine.Object)((UnityEngine.Component)info.transform).gameObject).name);
+			Debug.Log(info.transform.gameObject.name);
 			// Is sign light
-			if (((UnityEngine.Object)((UnityEngine.Component)info.transform).gameObject).name == "isik")
+			if (info.transform.gameObject.name == "isik")
 			{
-				gecebilir = ((isik)((UnityEngine.Component)info.transform).gameObject.GetComponent(typeof(isik))).gecebilir;
-			} else if (((UnityEngine.Component)info.transform).gameObject.tag == "arac" || ((UnityEngine.Object)((UnityEngine.Component)info.transform).gameObject).name == "Box47")
+				gecebilir = info.transform.gameObject.GetComponent<isik>().gecebilir;
+			} else if (info.transform.gameObject.tag == "arac" || info.transform.gameObject.name == "Box47")
 			{
 				gecebilir = false;
-			} else if (((UnityEngine.Component)info.transform).gameObject.tag == "bitisnoktasi")
+			} else if (info.transform.gameObject.tag == "bitisnoktasi")
 			{
-				if (((puanSistemi)scriptGO.GetComponent(typeof(puanSistemi))).can > 0)
+				if (scriptGO.GetComponent<puanSistemi>().can > 0)
 				{
-					((puanSistemi)scriptGO.GetComponent(typeof(puanSistemi))).toplamPuan = ((puanSistemi)scriptGO.GetComponent(typeof(puanSistemi))).toplamPuan + 10;
-					((puanSistemi)scriptGO.GetComponent(typeof(puanSistemi))).kazanilanAltin = ((puanSistemi)scriptGO.GetComponent(typeof(puanSistemi))).kazanilanAltin + UnityEngine.Random.Range(1, 4);
+					scriptGO.GetComponent<puanSistemi>().toplamPuan = scriptGO.GetComponent<puanSistemi>().toplamPuan + 10;
+					scriptGO.GetComponent<puanSistemi>().kazanilanAltin = scriptGO.GetComponent<puanSistemi>().kazanilanAltin + UnityEngine.Random.Range(1, 4);
 				}
-				UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)this).gameObject);
+				UnityEngine.Object.Destroy(gameObject);
 			}
 		} else
 		{
@@ -71,7 +71,7 @@ public class aracAI : MonoBehaviour
 		{
 			// agirCekim divides speed here and in the patience loss below, so it must never be
 			// zero.
-			transform.Translate(Vector3.up * (aracHizi / (float)agirCekim));
+			transform.Translate(Vector3.up * (aracHizi / agirCekim));
 			if (!(puan >= 100f) && !mutluOl)
 			{
 				puan += zorlukSeviyesi * 0.05f;
@@ -80,7 +80,7 @@ public class aracAI : MonoBehaviour
 		{
 			// Waiting drains patience faster as difficulty, the car speed multiplier and the speed
 			// level rise. For example 1 * 0.1 * 1 / 1 * 2 gives 0.2 per frame.
-			puan -= zorlukSeviyesi * 0.1f * sureCarpaniArabaHizi / (float)agirCekim * hizSeviyesi;
+			puan -= zorlukSeviyesi * 0.1f * sureCarpaniArabaHizi / agirCekim * hizSeviyesi;
 		}
 		if (mutluOl)
 		{
@@ -88,25 +88,25 @@ public class aracAI : MonoBehaviour
 		}
 		// Colour bands are 80 to 101, 60 to 80, 40 to 60, 20 to 60 and above 0 to 20, so the
 		// materials array needs at least five entries.
-		if (!((double)puan < 80.0) && !((double)puan > 101.0))
+		if (!(puan < 80.0) && !(puan > 101.0))
 		{
-			gostergeGO.renderer.material = (Material)materials[0];
-		} else if (!((double)puan < 60.0) && !((double)puan >= 80.0))
+			gostergeGO.renderer.material = materials[0];
+		} else if (!(puan < 60.0) && !(puan >= 80.0))
 		{
-			gostergeGO.renderer.material = (Material)materials[1];
-		} else if (!((double)puan < 40.0) && !((double)puan >= 60.0))
+			gostergeGO.renderer.material = materials[1];
+		} else if (!(puan < 40.0) && !(puan >= 60.0))
 		{
-			gostergeGO.renderer.material = (Material)materials[2];
-		} else if (!((double)puan < 20.0) && !((double)puan >= 40.0))
+			gostergeGO.renderer.material = materials[2];
+		} else if (!(puan < 20.0) && !(puan >= 40.0))
 		{
-			gostergeGO.renderer.material = (Material)materials[3];
-		} else if (!((double)puan <= 0.0) && !((double)puan >= 20.0))
+			gostergeGO.renderer.material = materials[3];
+		} else if (!(puan <= 0.0) && !(puan >= 20.0))
 		{
-			gostergeGO.renderer.material = (Material)materials[4];
-		} else if (!((double)puan > 0.0))
+			gostergeGO.renderer.material = materials[4];
+		} else if (!(puan > 0.0))
 		{
-			gostergeGO.renderer.material = (Material)materials[4];
-			((puanSistemi)scriptGO.GetComponent(typeof(puanSistemi))).can = ((puanSistemi)scriptGO.GetComponent(typeof(puanSistemi))).can - 1;
+			gostergeGO.renderer.material = materials[4];
+			scriptGO.GetComponent<puanSistemi>().can = scriptGO.GetComponent<puanSistemi>().can - 1;
 			// Reaching zero costs one life and restores 19 patience. This keeps the car in the
 			// lowest band so it does not lose a life again on the next frame.
 			puan += 19f;

@@ -74,38 +74,38 @@ public class aracolustur : MonoBehaviour
 				// Prefabs with an index of 5 or more are spawned 3 units higher than the others.
 				if (num < 5)
 				{
-					arac = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)((GameObject)araclar[num]), dogumNoktasi[aracCikartmaNoktasi].transform.position, Quaternion.identity);
+					arac = (GameObject)UnityEngine.Object.Instantiate(araclar[num], dogumNoktasi[aracCikartmaNoktasi].transform.position, Quaternion.identity);
 				} else
 				{
 					Vector3 position = dogumNoktasi[aracCikartmaNoktasi].transform.position;
-					arac = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)((GameObject)araclar[num]), new Vector3(position.x, position.y + 3f, position.z), Quaternion.identity);
+					arac = (GameObject)UnityEngine.Object.Instantiate(araclar[num], new Vector3(position.x, position.y + 3f, position.z), Quaternion.identity);
 				}
 				// The facing direction depends on an exact match between the spawn position and
 				// these coordinates. A spawn point that matches none of them gets no rotation.
-				if ((double)dogumNoktasi[aracCikartmaNoktasi].transform.position.x == (double)yukarisi)
+				if (dogumNoktasi[aracCikartmaNoktasi].transform.position.x == yukarisi)
 				{
 					arac.transform.Rotate(-90f, -90f, 0f);
-				} else if ((double)dogumNoktasi[aracCikartmaNoktasi].transform.position.x == (double)asagisi)
+				} else if (dogumNoktasi[aracCikartmaNoktasi].transform.position.x == asagisi)
 				{
 					arac.transform.Rotate(-90f, 90f, 0f);
-				} else if ((double)dogumNoktasi[aracCikartmaNoktasi].transform.position.z == (double)solu)
+				} else if (dogumNoktasi[aracCikartmaNoktasi].transform.position.z == solu)
 				{
 					arac.transform.Rotate(-90f, 180f, 0f);
-				} else if ((double)dogumNoktasi[aracCikartmaNoktasi].transform.position.z == (double)sagi)
+				} else if (dogumNoktasi[aracCikartmaNoktasi].transform.position.z == sagi)
 				{
 					arac.transform.Rotate(-90f, 0f, 0f);
 				}
 				// Every spawned car is renamed "arac". Cars detect each other by tag, not by name.
 				arac.gameObject.name = "arac";
-				((aracAI)arac.GetComponent(typeof(aracAI))).aracHizi = aracHizi + sureCarpaniArabaHizi;
-				((aracAI)arac.GetComponent(typeof(aracAI))).hizSeviyesi = hizSeviyesi;
+				arac.GetComponent<aracAI>().aracHizi = aracHizi + sureCarpaniArabaHizi;
+				arac.GetComponent<aracAI>().hizSeviyesi = hizSeviyesi;
 				// The next delay is a random value between cikarmaHizi and 1.5 times cikarmaHizi,
 				// divided by the speed level. For example 3 and level 1 give 3 to 4.5, counted
 				// down by 0.05 per frame.
 				aracCikartmaSayac = UnityEngine.Random.Range(cikarmaHizi / hizSeviyesi, (cikarmaHizi + cikarmaHizi / 2f) / hizSeviyesi);
 				// The spawn interval keeps shrinking until it reaches 0.25, while car speed keeps
 				// rising with no cap.
-				if (!((double)cikarmaHizi <= 0.25))
+				if (!(cikarmaHizi <= 0.25))
 				{
 					cikarmaHizi -= 0.0025f * hizSeviyesi;
 				}

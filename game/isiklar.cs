@@ -21,17 +21,17 @@ public class isiklar : MonoBehaviour
 	{
 		if (akisYonu == 2)
 		{
-			((isik)a[0].GetComponent(typeof(isik))).gecebilir = true;
-			((isik)a[1].GetComponent(typeof(isik))).gecebilir = false;
-			((isik)a[2].GetComponent(typeof(isik))).gecebilir = true;
-			((isik)a[3].GetComponent(typeof(isik))).gecebilir = false;
+			a[0].GetComponent<isik>().gecebilir = true;
+			a[1].GetComponent<isik>().gecebilir = false;
+			a[2].GetComponent<isik>().gecebilir = true;
+			a[3].GetComponent<isik>().gecebilir = false;
 		}
 		if (akisYonu == 1)
 		{
-			((isik)a[0].GetComponent(typeof(isik))).gecebilir = false;
-			((isik)a[1].GetComponent(typeof(isik))).gecebilir = true;
-			((isik)a[2].GetComponent(typeof(isik))).gecebilir = false;
-			((isik)a[3].GetComponent(typeof(isik))).gecebilir = true;
+			a[0].GetComponent<isik>().gecebilir = false;
+			a[1].GetComponent<isik>().gecebilir = true;
+			a[2].GetComponent<isik>().gecebilir = false;
+			a[3].GetComponent<isik>().gecebilir = true;
 		}
 	}
 
@@ -45,7 +45,7 @@ public class isiklar : MonoBehaviour
 			akisYonu = 1;
 		}
 		// The arrow turns 90 degrees on each switch, following the two flow directions.
-		ok.transform.Rotate((float)0, (float)0, (float)90);
+		ok.transform.Rotate(0, 0, 90);
 	}
 
 	public virtual void Main()

@@ -31,17 +31,17 @@ public class isiklarmainmenu : MonoBehaviour
 		}
 		if (akisYonu == 1)
 		{
-			((isik)((GameObject)isiklar[0]).GetComponent(typeof(isik))).gecebilir = true;
-			((isik)((GameObject)isiklar[1]).GetComponent(typeof(isik))).gecebilir = false;
-			((isik)((GameObject)isiklar[2]).GetComponent(typeof(isik))).gecebilir = true;
-			((isik)((GameObject)isiklar[3]).GetComponent(typeof(isik))).gecebilir = false;
+			isiklar[0].GetComponent<isik>().gecebilir = true;
+			isiklar[1].GetComponent<isik>().gecebilir = false;
+			isiklar[2].GetComponent<isik>().gecebilir = true;
+			isiklar[3].GetComponent<isik>().gecebilir = false;
 		}
 		if (akisYonu == 2)
 		{
-			((isik)((GameObject)isiklar[0]).GetComponent(typeof(isik))).gecebilir = false;
-			((isik)((GameObject)isiklar[1]).GetComponent(typeof(isik))).gecebilir = true;
-			((isik)((GameObject)isiklar[2]).GetComponent(typeof(isik))).gecebilir = false;
-			((isik)((GameObject)isiklar[3]).GetComponent(typeof(isik))).gecebilir = true;
+			isiklar[0].GetComponent<isik>().gecebilir = false;
+			isiklar[1].GetComponent<isik>().gecebilir = true;
+			isiklar[2].GetComponent<isik>().gecebilir = false;
+			isiklar[3].GetComponent<isik>().gecebilir = true;
 		}
 	}
 
