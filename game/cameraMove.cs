@@ -28,14 +28,13 @@ public class cameraMove : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool ch = true;
-		int num = 0;
+		int dokunusSayisi = 0;
 		// This count of active touches is never used after the loop.
 		foreach (UnityEngine.Touch touch in Input.touches)
 		{
 			if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
 			{
-				num += 1;
+				dokunusSayisi += 1;
 			}
 		}
 		if (Input.touchCount == 0)
@@ -48,65 +47,51 @@ public class cameraMove : MonoBehaviour
 		{
 			// The start point and camera position are captured only once per drag. ilkDokunus is
 			// reset when the touch ends.
-			if ((bool)ilkDokunus == (bool)ch)
+			if (ilkDokunus)
 			{
 				ilkXPozisyonu = Input.GetTouch(0).position.x;
 				ilkYPozisyonu = Input.GetTouch(0).position.y;
-				ilkCamPosX = ((Component)this).gameObject.transform.position.x;
-				ilkCamPosY = ((Component)this).gameObject.transform.position.z;
+				ilkCamPosX = transform.position.x;
+				ilkCamPosY = transform.position.z;
 				ilkDokunus = false;
 			}
 			Debug.Log("surukle");
-			if (!((double)((Component)this).gameObject.transform.position.x <= -10000.0) && !((double)((Component)this).gameObject.transform.position.z <= 0.0) && !((double)((Component)this).gameObject.transform.position.x >= (double)sinirCizgisiX) && !((double)((Component)this).gameObject.transform.position.z >= (double)sinirCizgisiY))
+			if (!(transform.position.x <= -10000.0) && !(transform.position.z <= 0.0) && !(transform.position.x >= sinirCizgisiX) && !(transform.position.z >= sinirCizgisiY))
 			{
 				// The camera moves opposite to the finger, at half the finger's on-screen
 				// distance, measured from where the drag started.
-				float ilkCamPosXrr = ilkCamPosX - (Input.GetTouch(0).position.x - ilkXPozisyonu) / 2f;
-				Vector3 position = ((Component)this).gameObject.transform.position;
-				position.x = ilkCamPosXrr;
-				((Component)this).gameObject.transform.position = position;
-				float ilkCamPosYrr = ilkCamPosY - (Input.GetTouch(0).position.y - ilkYPozisyonu) / 2f;
-				position = ((Component)this).gameObject.transform.position;
-				position.z = ilkCamPosYrr;
-				((Component)this).gameObject.transform.position = position;
+				Vector3 position = transform.position;
+				position.x = ilkCamPosX - (Input.GetTouch(0).position.x - ilkXPozisyonu) / 2f;
+				transform.position = position;
+				position = transform.position;
+				position.z = ilkCamPosY - (Input.GetTouch(0).position.y - ilkYPozisyonu) / 2f;
+				transform.position = position;
 			}
-			if (!((double)((Component)this).gameObject.transform.position.x <= (double)xIlkSinir))
-			{
-			} else
+			if (transform.position.x <= xIlkSinir)
 			{
 				// Once the camera crosses a boundary it is pushed back one unit inside it, so the
 				// movement check above passes again on the next frame.
-				int num2 = xIlkSinir + 1;
-				Vector3 position2 = ((Component)this).gameObject.transform.position;
-				position2.x = num2;
-				((Component)this).gameObject.transform.position = position2;
+				Vector3 position = transform.position;
+				position.x = xIlkSinir + 1;
+				transform.position = position;
 			}
-			if (!((double)((Component)this).gameObject.transform.position.z <= (double)yIlkSinir))
+			if (transform.position.z <= yIlkSinir)
 			{
-			} else
-			{
-				int num3 = yIlkSinir + 1;
-				Vector3 position3 = ((Component)this).gameObject.transform.position;
-				position3.z = num3;
-				((Component)this).gameObject.transform.position = position3;
+				Vector3 position = transform.position;
+				position.z = yIlkSinir + 1;
+				transform.position = position;
 			}
-			if (!((double)((Component)this).gameObject.transform.position.x >= (double)sinirCizgisiX))
+			if (transform.position.x >= sinirCizgisiX)
 			{
-			} else
-			{
-				int num4 = sinirCizgisiX - 1;
-				Vector3 position4 = ((Component)this).gameObject.transform.position;
-				position4.x = num4;
-				((Component)this).gameObject.transform.position = position4;
+				Vector3 position = transform.position;
+				position.x = sinirCizgisiX - 1;
+				transform.position = position;
 			}
-			if (!((double)((Component)this).gameObject.transform.position.z >= (double)sinirCizgisiY))
+			if (transform.position.z >= sinirCizgisiY)
 			{
-			} else
-			{
-				int num5 = sinirCizgisiY - 1;
-				Vector3 position5 = ((Component)this).gameObject.transform.position;
-				position5.z = num5;
-				((Component)this).gameObject.transform.position = position5;
+				Vector3 position = transform.position;
+				position.z = sinirCizgisiY - 1;
+				transform.position = position;
 			}
 		}
 		if (Input.GetTouch(0).phase != TouchPhase.Ended && Input.GetTouch(0).phase != TouchPhase.Canceled)
