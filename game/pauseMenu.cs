@@ -65,29 +65,23 @@ public class pauseMenu : MonoBehaviour
 		// Zoom is the camera height: Yakin 250, Orta 300, Uzak 350.
 		if(yakinlikSeviyesi == "Yakin")
 		{
-			int y;
-			y=250;
 			Vector3 kamera;
 			kamera = camGO.transform.position;
-			kamera.y = y;
+			kamera.y = 250;
 			camGO.transform.position = kamera;
 		}
 		else if(yakinlikSeviyesi == "Orta")
 		{
-			int y1;
-			y1= 300;
 			Vector3 kamera1;
 			kamera1 = camGO.transform.position;
-			kamera1.y = y1;
+			kamera1.y = 300;
 			camGO.transform.position = kamera1;
 		}
 		else if(yakinlikSeviyesi == "Uzak")
 		{
-			int y2;
-			y2= 350;
 			Vector3 kamera2;
 			kamera2 = camGO.transform.position;
-			kamera2.y = y2;
+			kamera2.y = 350;
 			camGO.transform.position = kamera2;
 		}
 		
@@ -314,11 +308,9 @@ public class pauseMenu : MonoBehaviour
 			// before Update re-applies it from SaveManager.
 			if(yakinlikSeviyesi == "Yakin")
 			{
-				int y;
-				y=300;
 				Vector3 kamera;
 				kamera = camGO.transform.position;
-				kamera.y = y;
+				kamera.y = 300;
 				camGO.transform.position = kamera;
 				
 				this.gameObject.GetComponent<SaveManager>().yakinlikSeviyesi = "Orta";
@@ -326,11 +318,9 @@ public class pauseMenu : MonoBehaviour
 			}
 			else if(yakinlikSeviyesi == "Orta")
 			{
-				int y1;
-				y1= 350;
 				Vector3 kamera1;
 				kamera1 = camGO.transform.position;
-				kamera1.y = y1;
+				kamera1.y = 350;
 				camGO.transform.position = kamera1;
 				
 				this.gameObject.GetComponent<SaveManager>().yakinlikSeviyesi = "Uzak";
@@ -338,11 +328,9 @@ public class pauseMenu : MonoBehaviour
 			}
 			else if(yakinlikSeviyesi == "Uzak")
 			{
-				int y2;
-				y2= 250;
 				Vector3 kamera2;
 				kamera2 = camGO.transform.position;
-				kamera2.y = y2;
+				kamera2.y = 250;
 				camGO.transform.position = kamera2;
 				
 				this.gameObject.GetComponent<SaveManager>().yakinlikSeviyesi = "Yakin";
