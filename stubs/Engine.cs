@@ -82,13 +82,8 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component
 		{
-			return (T)GetComponent(typeof(T));
-		}
-
-		public Component GetComponent(Type type)
-		{
 			foreach (Component c in components)
-				if (type.IsInstanceOfType(c)) return c;
+				if (c is T) return (T)c;
 			return null;
 		}
 
